@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+
+public partial class userPanel : System.Web.UI.Page
+{
+    protected UserControl_top Top1;
+    protected SiteMapPath SiteMapPath1;
+    protected ScriptManager ScriptManager1;
+    protected TreeView TreeView1;
+    protected UpdatePanel UpdatePanel1;
+    protected HtmlForm form1;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+    protected void TreeView1_SelectedNodeChanged(object sender, EventArgs e)
+    {
+
+    }
+}
