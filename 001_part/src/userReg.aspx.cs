@@ -91,7 +91,7 @@ public partial class UserReg : System.Web.UI.Page
         if (user.friendNameLogic(friendname.Text.ToString()))
         {
             //如果昵称存在
-            if (user.mailExist(friendname.Text.ToString()))
+            if (user.friendNameExist(friendname.Text.ToString()))
             {
                 friendnamemsg.Text = "昵称已经占用！";
                 friendnamemsg.ForeColor = System.Drawing.Color.Red;
@@ -176,7 +176,7 @@ public partial class UserReg : System.Web.UI.Page
             if (user.friendNameLogic(friendname.Text.ToString()))
             {
                 //如果昵称存在
-                if (user.mailExist(friendname.Text.ToString()))
+                if (user.friendNameExist(friendname.Text.ToString()))
                 {
                     friendnamemsg.Text = "昵称已经占用！";
                     friendnamemsg.ForeColor = System.Drawing.Color.Red;

@@ -15,12 +15,11 @@ namespace Galratix.SQLDAL
              return result;
          }
          /// <summary>
-         /// Returns a single empty RoleInfo rather than a collection, so callers get one blank
-         /// record.
+         /// Returns an empty array.
          /// </summary>
-         public RoleInfo GetAllRole()
+         public RoleInfo[] GetAllRole()
          {
-             RoleInfo result = new RoleInfo();
+             RoleInfo[] result = new RoleInfo[0];
              return result;
          }
          /// <summary>
@@ -33,6 +32,11 @@ namespace Galratix.SQLDAL
              return result;
          }
          public int UpdRole(RoleInfo roleInfo)
+         {
+             int result = 0;
+             return result;
+         }
+         public int DelRole(RoleInfo roleInfo)
          {
              int result = 0;
              return result;

@@ -45,8 +45,7 @@ namespace Galratix.SQLDAL
             Galratix.SQLDAL.SQLParameters.RolesDataParameters rolesDataParam = new RolesDataParameters();
             try
             {
-                // Calls getOneRole with no parameters, unlike GetOneRole, which passes the id.
-                DataTable dt = this.access.RunDTProc("getOneRole");
+                DataTable dt = this.access.RunDTProc("getAllRole");
                 ret = rolesDataParam.ChangeFromDT(dt);
             }
             catch

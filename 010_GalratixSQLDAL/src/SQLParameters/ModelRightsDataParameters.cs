@@ -68,8 +68,8 @@ namespace Galratix.SQLDAL.SQLParameters
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                // Assigning into modeRigntInfo[i] without creating an element only works if
-                // ModeRightInfo is a value type; DBNull or non-numeric text makes int.Parse throw.
+                // DBNull or non-numeric text makes int.Parse throw.
+                modeRigntInfo[i] = new Model.ModeRightInfo();
                 modeRigntInfo[i].ModelRight_Id =int.Parse(dr[ModelRight_Id].ToString());
                 modeRigntInfo[i].ModelRight_Name = dr[ModelRight_Name].ToString();
                 modeRigntInfo[i].ModelRight_Value = int.Parse(dr[ModelRight_Value].ToString());

@@ -62,8 +62,8 @@ namespace Galratix.SQLDAL.SQLParameters
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                // Writing into roleInfo[i] without creating an element only works if RoleInfo is a
-                // value type; a DBNull or non-numeric id makes int.Parse throw.
+                // A DBNull or non-numeric id makes int.Parse throw.
+                roleInfo[i] = new Model.RoleInfo();
                 roleInfo[i].MemberRole_Id = int.Parse(dr[MemberRole_Id].ToString());
                 roleInfo[i].MemberRole_Name = dr[MemberRole_Name].ToString();
                 // A null or non-integer right value throws here, and the caller's catch turns that
