@@ -61,6 +61,8 @@ start_servers() {
     wait_port 8080
 }
 
+trap 'exit 130' INT TERM
+
 stop_servers() {
     [ ${#PIDS[@]} -eq 0 ] || kill "${PIDS[@]}" 2>/dev/null || true
     wait 2>/dev/null || true
