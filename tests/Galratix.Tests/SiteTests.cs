@@ -67,6 +67,18 @@ namespace Galratix.Tests
         }
 
         [Fact]
+        public void RegistrationChecksAsYouTypeAndFillsTheDays()
+        {
+            string taken = AddMember("secret1");
+            string text = PostBackText("userReg.aspx", "email", taken + "@example.com", "friendname", taken,
+                "DropDownList1", "2020", "DropDownList2", "2");
+            Assert.Contains("Email已经占用！", text);
+            Assert.Contains("昵称已经占用！", text);
+            string days = Regex.Match(text, "<select name=\"DropDownList3\".*?</select>", RegexOptions.Singleline).Value;
+            Assert.Equal(29, Regex.Matches(days, "<option").Count);
+        }
+
+        [Fact]
         public void RegistrationServiceAnswers()
         {
             string taken = AddMember("secret1");
