@@ -237,15 +237,15 @@ class TdsServer
     static void WriteResultSet(MySqlDataReader reader, BinaryWriter w)
     {
         int count = reader.FieldCount;
-        Type[] types = new Type[count];
+        byte[][] infos = new byte[count][];
         w.Write((byte)0x81);
         w.Write((ushort)count);
         for (int i = 0; i < count; i++)
         {
-            types[i] = reader.GetFieldType(i);
+            infos[i] = TypeInfo(reader.GetFieldType(i));
             w.Write(0u);
             w.Write((ushort)0x0009);
-            w.Write(TypeInfo(types[i]));
+            w.Write(infos[i]);
             byte[] name = Encoding.Unicode.GetBytes(reader.GetName(i));
             w.Write((byte)(name.Length / 2));
             w.Write(name);
@@ -254,7 +254,7 @@ class TdsServer
         while (reader.Read())
         {
             w.Write((byte)0xD1);
-            for (int i = 0; i < count; i++) WriteValue(w, types[i], reader.GetValue(i));
+            for (int i = 0; i < count; i++) WriteValue(w, infos[i], reader.GetValue(i));
             rows++;
         }
         WriteDone(w, 0xFF, 0x11, 0xC1, rows);
@@ -272,10 +272,9 @@ class TdsServer
         return info.ToArray();
     }
 
-    static void WriteValue(BinaryWriter w, Type t, object value)
+    static void WriteValue(BinaryWriter w, byte[] info, object value)
     {
         bool isNull = value is DBNull;
-        byte[] info = TypeInfo(t);
         if (info[0] == 0xE7)
         {
             if (isNull)
