@@ -66,7 +66,7 @@ public partial class CommonPage_regUser : System.Web.UI.Page
         }
         if (Type.Equals("validcode"))
         {
-            if (Session["CheckCode"].ToString().ToLower().Equals(p1.ToLower()))
+            if (Session["CheckCode"] != null && Session["CheckCode"].ToString().ToLower().Equals(p1.ToLower()))
             {
                 Response.Write("0");
                 Response.End();
@@ -96,7 +96,7 @@ public partial class CommonPage_regUser : System.Web.UI.Page
                 email = Request.QueryString["email"].ToString();
                 friendname = Request.QueryString["friendname"].ToString();
                 Request.QueryString["realname"].ToString();
-                password = Request.QueryString["password"].ToString();
+                password = Request.Form["password"].ToString();
                 sex = Convert.ToByte(Request.QueryString["sex"].ToString());
                 birthday = Convert.ToDateTime(Request.QueryString["birthday"].ToString());
                 validcode = Request.QueryString["validcode"].ToString();

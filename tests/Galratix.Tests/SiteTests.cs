@@ -86,10 +86,13 @@ namespace Galratix.Tests
             Assert.Equal("0", Get("CommonPage/regUser.aspx?type=email&value=free" + taken + "@example.com"));
             Assert.Equal("1", Get("CommonPage/regUser.aspx?type=friendname&value=" + taken));
             Assert.Equal("0", Get("CommonPage/regUser.aspx?type=friendname&value=free" + taken));
+            Assert.Equal("1", Get("CommonPage/regUser.aspx?type=validcode&value=wrong"));
             Get("generateValidCode.aspx");
             Assert.Equal("1", Get("CommonPage/regUser.aspx?type=validcode&value=wrong"));
-            Assert.Equal("-100001", Get("CommonPage/regUser.aspx?type=reg&value=&email=n" + taken + "@example.com&friendname=n" + taken
-                + "&realname=&password=secret1&sex=1&birthday=1990-07-15&validcode=wrong"));
+            // 密码在请求正文里，不在地址里
+            Assert.Equal("-100001", client.PostAsync(Site + "CommonPage/regUser.aspx?type=reg&value=&email=n" + taken + "@example.com&friendname=n" + taken
+                + "&realname=&sex=1&birthday=1990-07-15&validcode=wrong", new FormUrlEncodedContent(new Dictionary<string, string> { { "password", "secret1" } }))
+                .Result.Content.ReadAsStringAsync().Result);
             Assert.False(new Users().mailExist("n" + taken + "@example.com"));
         }
 
