@@ -260,11 +260,12 @@ public partial class UserReg : System.Web.UI.Page
             }
             if (chechOk)
             {
+                Session.Remove("CheckCode");
                 try
                 {
                     if (user.adusers(email.Text.ToString(), friendname.Text.ToString(), pass1.Text.ToString(), Convert.ToDateTime(DropDownList1.SelectedItem.Value.ToString() + "-" + DropDownList2.SelectedItem.Value.ToString() + "-" + DropDownList3.SelectedItem.Value.ToString()), Convert.ToByte(sex.SelectedItem.Value.ToString())))
                     {
-                        Response.Redirect("userLogin.aspx?type=new&username=" + friendname.Text.ToString());
+                        Response.Redirect("userLogin.aspx?type=new&username=" + Server.UrlEncode(friendname.Text.ToString()));
                     }
                     else
                     {
@@ -273,6 +274,7 @@ public partial class UserReg : System.Web.UI.Page
                 }
                 catch (Exception e1)
                 {
+                    validinfo.Text = "服务器错误，请稍候再试！";
                 }
             }
         }

@@ -91,7 +91,7 @@ public partial class UserReg : System.Web.UI.Page
         Users user = new Users();
         if (user.friendNameLogic(friendname.Text.ToString()) == true)
         {
-            if (user.mailExist(friendname.Text.ToString()) == true)
+            if (user.friendNameExist(friendname.Text.ToString()) == true)
             {
                 friendnamemsg.Text = "昵称已经占用！";
                 friendnamemsg.ForeColor = System.Drawing.Color.Red;
@@ -177,7 +177,7 @@ public partial class UserReg : System.Web.UI.Page
             }
             if (reg.friendNameLogic(friendname.Text.ToString()) == true)
             {
-                if (reg.mailExist(friendname.Text.ToString()) == true)
+                if (reg.friendNameExist(friendname.Text.ToString()) == true)
                 {
                     friendnamemsg.Text = "昵称已经占用！";
                     friendnamemsg.ForeColor = System.Drawing.Color.Red;
@@ -269,6 +269,7 @@ public partial class UserReg : System.Web.UI.Page
             // Registration goes ahead only if every check above passed.
             if (isAuthentic == true)
             {
+                Session.Remove("CheckCode");
                 try
                 {
                     //---------------------元素定义
@@ -284,9 +285,9 @@ public partial class UserReg : System.Web.UI.Page
                      bool  regResult=reg.adusers(mail,name,pass, System.Convert.ToDateTime(memberSince),System.Convert.ToByte(sex.SelectedItem.Value.ToString()));
                      if (regResult == true)
                      {
-                         // The nickname is added to the login page's query string so the login
-                         // page can receive the name of the new member.
-                         Response.Redirect("userLogin.aspx?type=new&username=" + friendname.Text.ToString());
+                         // The nickname is added, URL-encoded, to the login page's query string so
+                         // the login page can receive the name of the new member.
+                         Response.Redirect("userLogin.aspx?type=new&username=" + Server.UrlEncode(friendname.Text.ToString()));
                      }
                      else
                      {
@@ -295,6 +296,7 @@ public partial class UserReg : System.Web.UI.Page
                 }
                 catch (Exception)
                 {
+                    validinfo.Text = "服务器错误，请稍候再试！";
                 }
 
             }
