@@ -61,7 +61,7 @@ public partial class UserCenter_userFrist : System.Web.UI.Page
                 userFace.ImageUrl = "images/userStatus/defaultFace.png";
             }
             userSign.Text = ds.Tables[0].Rows[0]["Member_sign"].ToString();
-            if (ds.Tables[0].Rows[0]["Member_sign"].ToString().Equals("1"))
+            if (ds.Tables[0].Rows[0]["Member_signIsVisiable"].ToString().Equals("1"))
             {
                 signIsVisiable.Checked = true;
             }

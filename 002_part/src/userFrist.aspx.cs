@@ -36,7 +36,7 @@ public partial class UserCenter_userFrist : System.Web.UI.Page
                 userInfo = usersql.getDataSetByOnePara("getUserInfoById", "userid", Session["userid"].ToString());
 
                 SelectSex1.setSelected(userInfo.Tables[0].Rows[0]["Member_sex"].ToString());
-                YearMonthDaySel1.setDaytime(System.Convert.ToDateTime("1983-06-07"));
+                YearMonthDaySel1.setDaytime(System.Convert.ToDateTime(userInfo.Tables[0].Rows[0]["Member_birthday"]));
                 userAccout.Text = userInfo.Tables[0].Rows[0]["Member_Email"].ToString();
                 userFriendName.Text = userInfo.Tables[0].Rows[0]["Member_friendName"].ToString();
                 // An empty face field falls back to the default face picture.
@@ -45,8 +45,8 @@ public partial class UserCenter_userFrist : System.Web.UI.Page
                 else
                     userFace.ImageUrl = "../images/userStatus/defaultFace.png";
                 userSign.Text = userInfo.Tables[0].Rows[0]["Member_sign"].ToString();
-                // The check box is ticked only when the field holds exactly "1".
-                if (userInfo.Tables[0].Rows[0]["Member_sign"].ToString().Equals("1"))
+                // The check box is ticked only when the visibility field holds exactly "1".
+                if (userInfo.Tables[0].Rows[0]["Member_signIsVisiable"].ToString().Equals("1"))
                     signIsVisiable.Checked = true;
                 else
                     signIsVisiable.Checked = false;

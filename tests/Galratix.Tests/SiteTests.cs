@@ -118,6 +118,7 @@ namespace Galratix.Tests
             Assert.Contains("value=\"" + name + "\"", text);
             Assert.Contains("images/userStatus/defaultFace.png", text);
             Assert.Contains("<option selected=\"selected\" value=\"2\">女</option>", text);
+            Assert.Contains("<input id=\"signIsVisiable\" type=\"checkbox\" name=\"signIsVisiable\" checked=\"checked\" />", text);
         }
 
         [Fact]

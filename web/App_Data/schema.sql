@@ -11,6 +11,7 @@ CREATE TABLE Member (
   Member_sex TINYINT UNSIGNED NOT NULL DEFAULT 0,
   Member_face VARCHAR(200) NOT NULL DEFAULT '',
   Member_sign VARCHAR(200) NOT NULL DEFAULT '',
+  Member_signIsVisiable TINYINT UNSIGNED NOT NULL DEFAULT 1,
   Member_BackPasswordCode VARCHAR(50) COLLATE utf8mb4_bin NULL,
   Member_BackPasswordTime DATETIME NULL
 );
@@ -50,7 +51,7 @@ CREATE PROCEDURE addUser(IN email VARCHAR(100), IN friendname VARCHAR(50), IN pa
 CREATE PROCEDURE userLogin(IN email VARCHAR(100), IN password VARCHAR(50))
   SELECT Member_Id FROM Member WHERE Member_Email = email AND Member_Password = password //
 CREATE PROCEDURE getUserInfoById(IN userid INT)
-  SELECT Member_sex, Member_Email, Member_friendName, Member_face, Member_sign FROM Member WHERE Member_Id = userid //
+  SELECT Member_sex, Member_Email, Member_friendName, Member_face, Member_sign, Member_signIsVisiable, Member_birthday FROM Member WHERE Member_Id = userid //
 CREATE PROCEDURE setBackPasswordCode(IN email VARCHAR(100), IN code VARCHAR(50))
   UPDATE Member SET Member_BackPasswordCode = code, Member_BackPasswordTime = NOW() WHERE Member_Email = email //
 -- 认证码24小时内有效，用过一次即作废
