@@ -83,7 +83,7 @@ namespace Galratix.SQLDAL
             Galratix.SQLDAL.SQLParameters.ModelRightsDataParameters modelRightsDataParam = new ModelRightsDataParameters(modeRightInfo);
             try
             {
-                // The update parameters carry no id, so the procedure gets only name, value and
+                // The update parameters carry the id of the row to change, then name, value and
                 // description.
                 i = this.access.RunProc("udpModeRight", modelRightsDataParam.UdpModeRightParam());
             }

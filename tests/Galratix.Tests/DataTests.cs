@@ -59,12 +59,14 @@ namespace Galratix.Tests
             ModeRightInfo added = rights.GetAllModeRight().Single(m => m.ModelRight_Name == name);
             Assert.Equal("留言板", rights.GetOneModeRight(added).ModelRight_Description);
 
+            added.ModelRight_Name = name + "改";
             added.ModelRight_Value = 8;
             Assert.Equal(1, rights.UdpModeRight(added));
             Assert.Equal(8, rights.GetOneModeRight(added).ModelRight_Value);
+            Assert.Equal(name + "改", rights.GetOneModeRight(added).ModelRight_Name);
 
             Assert.Equal(1, rights.DelModeRight(added));
-            Assert.DoesNotContain(rights.GetAllModeRight(), m => m.ModelRight_Name == name);
+            Assert.DoesNotContain(rights.GetAllModeRight(), m => m.ModelRight_Id == added.ModelRight_Id);
         }
     
         [Fact]

@@ -83,10 +83,9 @@ CREATE PROCEDURE getAllModeRight()
   FROM ModelRight ORDER BY Right_Id //
 CREATE PROCEDURE addModeRight(IN modelRight_Name VARCHAR(200), IN modelRight_Value INT, IN modelRight_Description VARCHAR(200))
   INSERT INTO ModelRight (Right_Name, Right_Value, Right_Description) VALUES (modelRight_Name, modelRight_Value, modelRight_Description) //
--- 修改参数不带编号：按名称修改
-CREATE PROCEDURE udpModeRight(IN modelRight_Name VARCHAR(200), IN modelRight_Value INT, IN modelRight_Description VARCHAR(200))
-  UPDATE ModelRight SET Right_Value = modelRight_Value, Right_Description = modelRight_Description
-  WHERE Right_Name = modelRight_Name //
+CREATE PROCEDURE udpModeRight(IN modelRight_Id INT, IN modelRight_Name VARCHAR(200), IN modelRight_Value INT, IN modelRight_Description VARCHAR(200))
+  UPDATE ModelRight SET Right_Name = modelRight_Name, Right_Value = modelRight_Value, Right_Description = modelRight_Description
+  WHERE Right_Id = modelRight_Id //
 CREATE PROCEDURE delModeRight(IN modelRight_Id INT)
   DELETE FROM ModelRight WHERE Right_Id = modelRight_Id //
 

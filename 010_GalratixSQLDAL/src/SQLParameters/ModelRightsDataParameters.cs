@@ -116,9 +116,10 @@ namespace Galratix.SQLDAL.SQLParameters
         /// <returns></returns>
         public SqlParameter[] UdpModeRightParam()
         {
-            // Carries the same three fields as the add parameters and no id.
+            // Same fields as the add parameters, with the id first to select the row to change.
             SqlParameter[] Parameters =
             {        
+                 MakeInParam(ModelRight_Id , SqlDbType.Int , 4 , this.MyModeRightInfo.ModelRight_Id),
                  MakeInParam(ModelRight_Name , SqlDbType.VarChar , 200 , this.MyModeRightInfo.ModelRight_Name),
                  MakeInParam(ModelRight_Value , SqlDbType.Int , 4 , this.MyModeRightInfo.ModelRight_Value),
                  MakeInParam(ModelRight_Description , SqlDbType.VarChar , 200 , this.MyModeRightInfo.ModelRight_Description),
