@@ -108,9 +108,9 @@ public class UserControl_YearMonthDaySel : System.Web.UI.UserControl
         // years, does not leave stale or extra days.
         day.Items.Clear();
          monthDayNum mon = new monthDayNum();
-         // The days can only be counted once a month is chosen. Until then the day list stays
-         // empty.
-         if (!month.SelectedItem.Value.ToString().Equals("0"))
+         // The days can only be counted once a year and a month are chosen. Until then the day
+         // list stays empty.
+         if (!month.SelectedItem.Value.ToString().Equals("0") && !year.SelectedItem.Value.ToString().Equals("0"))
          {
              int monthDays = mon.monthDays(System.Convert.ToInt32(year.SelectedItem.Value.ToString()), System.Convert.ToInt32(month.SelectedItem.Value.ToString()));
 
@@ -131,7 +131,7 @@ public class UserControl_YearMonthDaySel : System.Web.UI.UserControl
         day.Items.Clear();
         monthDayNum mon = new monthDayNum();
         
-        if (!year.SelectedItem.Value.ToString().Equals("0"))
+        if (!year.SelectedItem.Value.ToString().Equals("0") && !month.SelectedItem.Value.ToString().Equals("0"))
         {
             int monthDays = mon.monthDays(System.Convert.ToInt32(year.SelectedItem.Value.ToString()), System.Convert.ToInt32(month.SelectedItem.Value.ToString()));
         
@@ -188,7 +188,7 @@ public class UserControl_YearMonthDaySel : System.Web.UI.UserControl
             return System.Convert.ToDateTime(daytime);
         }
         else {
-            // 1900-01-01 is returned when nothing is chosen. That year is never offered in the
+            // 1900-01-01 is returned when no full date is chosen. That year is never offered in the
             // year list.
             return System.Convert.ToDateTime("1900-01-01");
         }
@@ -196,9 +196,9 @@ public class UserControl_YearMonthDaySel : System.Web.UI.UserControl
 
     public bool hadSelected()
     {
-        // Returns false only when the year and month are both on the placeholder and the day list
-        // has fewer than two entries. Any partial choice counts as selected.
-        if (day.Items.Count < 2 && year.SelectedItem.Value.Equals("0") && month.SelectedItem.Value.Equals("0"))
+        // Returns false when the year or the month is on the placeholder or the day list has fewer
+        // than two entries. Only a full choice counts as selected.
+        if (day.Items.Count < 2 || year.SelectedItem.Value.Equals("0") || month.SelectedItem.Value.Equals("0"))
         {
             return false;
         }
