@@ -30,10 +30,9 @@ public partial class UserCenter_userFrist : System.Web.UI.Page
                 Panel1.Visible = true;
                 Panel2.Visible = false;
                 getSpReturn.SP_int_OneParmater usersql = new getSpReturn.SP_int_OneParmater();
-                DataSet userInfo = new DataSet();
                 // Reads the signed-in member's row using the id kept in Session. The code below
                 // reads the first row of the first table.
-                userInfo = usersql.getDataSetByOnePara("getUserInfoById", "userid", Session["userid"].ToString());
+                DataSet userInfo = usersql.getDataSetByOnePara("getUserInfoById", "userid", Session["userid"].ToString());
 
                 SelectSex1.setSelected(userInfo.Tables[0].Rows[0]["Member_sex"].ToString());
                 YearMonthDaySel1.setDaytime(System.Convert.ToDateTime(userInfo.Tables[0].Rows[0]["Member_birthday"]));

@@ -46,8 +46,7 @@ public partial class UserCenter_userFrist : System.Web.UI.Page
             }
 
             SP_int_OneParmater get = new SP_int_OneParmater();
-            DataSet ds = new DataSet();
-            ds = get.getDataSetByOnePara("getUserInfoById", "userid", Session["userid"].ToString());
+            DataSet ds = get.getDataSetByOnePara("getUserInfoById", "userid", Session["userid"].ToString());
             
             SelectSex1.setSelected(ds.Tables[0].Rows[0]["Member_sex"].ToString());
             userAccout.Text = ds.Tables[0].Rows[0]["Member_Email"].ToString();

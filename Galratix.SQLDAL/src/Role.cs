@@ -11,35 +11,29 @@ namespace Galratix.SQLDAL
      {
          public RoleInfo GetOneRole(RoleInfo roleInfo)
          {
-             RoleInfo result = new RoleInfo();
-             return result;
+             return new RoleInfo();
          }
          /// <summary>
          /// Returns an empty array.
          /// </summary>
          public RoleInfo[] GetAllRole()
          {
-             RoleInfo[] result = new RoleInfo[0];
-             return result;
+             return new RoleInfo[0];
          }
          /// <summary>
          /// Always reports zero affected rows, so callers cannot tell success from failure.
          /// </summary>
          public int AddRole(RoleInfo roleInfo)
          {
-             int result = 0;
-
-             return result;
+             return 0;
          }
          public int UpdRole(RoleInfo roleInfo)
          {
-             int result = 0;
-             return result;
+             return 0;
          }
          public int DelRole(RoleInfo roleInfo)
          {
-             int result = 0;
-             return result;
+             return 0;
          }
      }
 }

@@ -20,11 +20,11 @@ public partial class CommonPage_regUser : System.Web.UI.Page
 
         string Type = "";
 
-        string p1 = "";
+        string value = "";
         try
         {
             Type = Request.QueryString["type"].ToString();
-            p1 = Request.QueryString["value"].ToString();
+            value = Request.QueryString["value"].ToString();
         }
         catch (Exception)
         {
@@ -32,11 +32,11 @@ public partial class CommonPage_regUser : System.Web.UI.Page
             Response.End();
         }
 
-        Users users0 = new Users();
+        Users users = new Users();
 
         if (Type.Equals("email"))
         {
-            if (checkemail(p1))
+            if (checkemail(value))
             {
                 Response.Write("0");
                 Response.End();
@@ -52,7 +52,7 @@ public partial class CommonPage_regUser : System.Web.UI.Page
         }
         if (Type.Equals("friendname"))
         {
-            if (users0.friendNameExist(p1))
+            if (users.friendNameExist(value))
             {
                 Response.Write("1");
                 Response.End();
@@ -66,7 +66,7 @@ public partial class CommonPage_regUser : System.Web.UI.Page
         }
         if (Type.Equals("validcode"))
         {
-            if (Session["CheckCode"] != null && Session["CheckCode"].ToString().ToLower().Equals(p1.ToLower()))
+            if (Session["CheckCode"] != null && Session["CheckCode"].ToString().ToLower().Equals(value.ToLower()))
             {
                 Response.Write("0");
                 Response.End();
@@ -118,7 +118,7 @@ public partial class CommonPage_regUser : System.Web.UI.Page
 
             Session.Remove("CheckCode");
 
-            if (users0.adusers(email, friendname, password, birthday, sex))
+            if (users.adusers(email, friendname, password, birthday, sex))
             {
                 Response.Write("1");
                 Response.End();
@@ -135,11 +135,11 @@ public partial class CommonPage_regUser : System.Web.UI.Page
     }
     public bool checkemail(String email)
     {
-        Users users0 = new Users();
+        Users users = new Users();
 
-        if (users0.isEmailLogic(email))
+        if (users.isEmailLogic(email))
         {
-            if (users0.mailExist(email))
+            if (users.mailExist(email))
             {
                 return false;
             }

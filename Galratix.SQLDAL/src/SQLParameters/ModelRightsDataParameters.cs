@@ -18,15 +18,15 @@ namespace Galratix.SQLDAL.SQLParameters
         private const string ModelRight_Name="@modelRight_Name";
         private const string ModelRight_Value="@modelRight_Value";
         private const string ModelRight_Description="@modelRight_Description";
-        private Galratix.Model.ModeRightInfo mYModeRightInfo;
+        private Galratix.Model.ModeRightInfo myModeRightInfo;
         private SqlParameter[] _parameters;
         /// <summary>
         /// 模块权限信息
         /// </summary>
         public Galratix.Model.ModeRightInfo MyModeRightInfo
         {
-            get { return mYModeRightInfo; }
-            set { mYModeRightInfo = value; }
+            get { return myModeRightInfo; }
+            set { myModeRightInfo = value; }
         }      
         /// <summary>
         /// 用于接受传递参数
