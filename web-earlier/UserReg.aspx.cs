@@ -257,10 +257,10 @@ public partial class UserReg : System.Web.UI.Page
                 birthinfo.ForeColor = System.Drawing.Color.Red;
             }
             //验证码验证
-            string validP = System.Web.HttpContext.Current.Session["CheckCode"].ToString().ToUpper();
+            string checkCode = System.Web.HttpContext.Current.Session["CheckCode"].ToString().ToUpper();
             // The captcha is compared after converting both sides to upper case, so letter case
             // does not matter.
-            if ((!validcode.Text.ToUpper().Equals(validP)))
+            if ((!validcode.Text.ToUpper().Equals(checkCode)))
             {
                 validinfo.Text = "验证码不正确";
                 validinfo.ForeColor = System.Drawing.Color.Red;
@@ -277,12 +277,12 @@ public partial class UserReg : System.Web.UI.Page
                     string pass = pass1.Text.ToString();
                     // The date is built as year-month-day text, for example "1990-5-17", and
                     // converted with Convert.ToDateTime.
-                    String memberSince = DropDownList1.SelectedItem.Value.ToString() + "-" +
+                    String birthday = DropDownList1.SelectedItem.Value.ToString() + "-" +
                         DropDownList2.SelectedItem.Value.ToString() + "-" +
                         DropDownList3.SelectedItem.Value.ToString();
                     string name = friendname.Text.ToString();
                     //---------------------函数调用
-                     bool  regResult=reg.adusers(mail,name,pass, System.Convert.ToDateTime(memberSince),System.Convert.ToByte(sex.SelectedItem.Value.ToString()));
+                     bool  regResult=reg.adusers(mail,name,pass, System.Convert.ToDateTime(birthday),System.Convert.ToByte(sex.SelectedItem.Value.ToString()));
                      if (regResult == true)
                      {
                          // The nickname is added, URL-encoded, to the login page's query string so
